@@ -42,7 +42,7 @@ public class DiamondLablePanel : MonoBehaviour
     public bool startTime;
     /// <summary>
     /// Seconds counted toward the three-second hold; it only grows while startTime is set and the
-    /// game state is not 0, and it returns to 0 only after MoveOut fires.
+    /// game state is not 0, and it returns to 0 after MoveOut fires and at each count change.
     /// </summary>
     private float countNum;
     /// <summary>
@@ -309,9 +309,9 @@ public class DiamondLablePanel : MonoBehaviour
         // Formatting is handed to GameController with a second argument of 2; the label shows
         // whatever string comes back.
         ccDiamondNumText_Text.text = GameController.Instance.ChangeNumDisPlay(diamondNum, 2);
-        // Setting the flag again makes each change start a hold, but countNum is not cleared here,
-        // so a change arriving 2 seconds into a hold leaves about 1 second before MoveOut.
+        // Setting the flag and clearing countNum makes each change start a full 3-second hold.
         startTime = true;
+        countNum = 0;
     }
 
     // Update is called once per frame

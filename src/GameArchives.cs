@@ -130,6 +130,12 @@ public class GameArchives : MonoBehaviour
         {
             Instance = this;
         }
+        // 读取存档ID对应的模板
+        currentLevelTemplate = LevelTemplate.Tem(CurrentLevelID);
+        speedTemplate = SpeedTemplate.Tem(CurrentFireSpeedID);
+        fireTemplate = FireTemplate.Tem(CurrentPowerID);
+        coinTemplate = CoinTemplate.Tem(CurrentCornID);
+        offlineIncomeTemplate = OfflineTemplate.Tem(CurrentOfflineIncomeID);
     }
     #region 当前分数
     public System.Action<int> cornNumChange;

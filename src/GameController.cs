@@ -120,8 +120,8 @@ public class GameController : MonoBehaviour
         WJSound2D.BgAudioSource.pitch = 1;
     }
     /// <summary>
-    /// Runs while gameState is 1. A ball is sent when the field is empty or when the six second
-    /// stall flag from Update is set, so the field keeps refilling even if no ball dies.
+    /// Runs while gameState is 1. A ball is sent when the field is empty, when the six second
+    /// stall flag from Update is set, or for each refresh point that progress reaches.
     /// </summary>
     IEnumerator SendBalls(float collingTime)
     {
@@ -129,8 +129,7 @@ public class GameController : MonoBehaviour
         yield return new WaitForSecondsRealtime(collingTime);
         while (this.gameState == 1)
         {
-            // progressCount is accumulated but never read here; the call matters because it
-            // consumes reached refresh points.
+            // Each refresh point reached adds one ball to send, even with balls on the field.
             progressCount += JudgeCanRefreshBall((float)CurrentProgress / (float)currentLevelAllProgress);
             if (ballInfoArray.Count <= 0)   //不刷新小球了
             {
@@ -147,6 +146,11 @@ public class GameController : MonoBehaviour
                 if (nochange)
                 {
                     this.nochange = false;
+                    SendBall();
+                }
+                else if (progressCount > 0)
+                {
+                    progressCount--;
                     SendBall();
                 }
             }
@@ -206,10 +210,10 @@ public class GameController : MonoBehaviour
                 removeString = item;
             }
         }
-        // Only the last matching point is removed per call, but count includes every point passed.
+        // Every passed point is removed, so each is counted once.
         if (removeString != null)
         {
-            refreshBallInfo.Remove(removeString);
+            refreshBallInfo.RemoveAll(item => (int)(currentProgress * 100) >= int.Parse(item));
             removeString = null;
 
         }
@@ -224,7 +228,8 @@ public class GameController : MonoBehaviour
         string allRefreshPoint = GameArchives.Instance.currentLevelTemplate.RefreshPoint;
         string[] refreshPoint = allRefreshPoint.Split(',');
         string[] ballInfo = allBallInfo.Split(';');
-        // Appends without clearing, so points left from an earlier level stay in the list.
+        // Cleared first, so points left from an earlier attempt do not carry over.
+        refreshBallInfo.Clear();
         for (int i = 0; i < refreshPoint.Length; i++)
         {
             refreshBallInfo.Add(refreshPoint[i]);
@@ -372,6 +377,7 @@ public class GameController : MonoBehaviour
         GameObject go = Pool.Instance.GetBullet();
         go.transform.position = this.player.bulletReferenceObject.transform.position;
         Bullet bullet = go.AddComponent<Bullet>();
+        bullet.power = GameArchives.Instance.fireTemplate.Fire / 100f;   //Fire为百分比
         bullet.Init(bulletSpeed, xOffset);
     }
     public static void SetClearCheakTime()

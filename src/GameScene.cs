@@ -19,14 +19,14 @@ public class GameScene : PBase
         {
             PanelManager.FindPanel("LogInAwardPanel").transform.SetAsLastSibling();
         }
-        // Offline reward starts after five minutes away. At 180 minutes or more it is a flat
-        // 2.92×180 = 526 with no OfflineCoins percentage applied; below that, 60 minutes at
-        // OfflineCoins 100 gives 175.
+        // Offline reward starts after five minutes away. The time counts up to 180 minutes and the
+        // OfflineCoins percentage applies on both sides of the cap: 60 minutes at OfflineCoins 100
+        // gives 175, 200 minutes at OfflineCoins 500 gives 2628.
         if (ApplicationScene.timeSpan.TotalMinutes >= 5)
         {
             if (ApplicationScene.timeSpan.TotalMinutes >= 180)
             {
-                logInAward = (int)Mathf.Round(awardPerMinute * 180);
+                logInAward = (int)Mathf.Round(awardPerMinute * 180 * (float)GameArchives.Instance.offlineIncomeTemplate.OfflineCoins / 100f);
             }
             else
             {

@@ -43,9 +43,8 @@ public class PanelManager : MonoBehaviour {
             case CloseType.None:
                 break;
             case CloseType.CutScreen:
-                // The cover entrance always uses a fixed 0.2-second delay; the delay argument only
-                // reaches the slide-ins.
-                panelBase.BlankCutScreenIn<T>( duration , ease , tweencallback , 0.2f );
+                // The cover entrance waits the delay argument, as the slide-ins do.
+                panelBase.BlankCutScreenIn<T>( duration , ease , tweencallback , delay );
                 break;
             case CloseType.MoveInForUp:
                 panelBase.MoveInForUp<T>( duration , ease , tweencallback , delay );

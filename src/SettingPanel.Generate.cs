@@ -1,4 +1,3 @@
-using BigPrefab;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

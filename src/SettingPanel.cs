@@ -1,4 +1,3 @@
-using BigPrefab;
 using UnityEngine;
 using UnityEngine.UI;
 
