@@ -35,11 +35,6 @@ public class HomePanel : EffectWidget
     {
         base.SuperOnAwake();
         ccSettingBtn_Button.onClick.AddListener(OnClickSetting);
-    }
-
-    protected override void SuperOnStart()
-    {
-        base.SuperOnStart();
         Common.PlayBackground("BGM:bg");
     }
 
