@@ -257,7 +257,7 @@ public class JobTests : GameTest
         Assert.Equal(new[] { "corn 50", "score 9", "level 3" }, events);
 
         Engine.Reset();
-        PlayerPrefs.Folder = PlayerPrefs.Folder;
+        PlayerPrefs.Folder = PlayerPrefs.Folder;   // read the saved file again, as a new run does
         PanelManager.panelDic.Clear();
         Start();
         Assert.Equal(50, Archive.CornNum);

@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -63,16 +62,7 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original) where T : Object
         {
-            if (original is GameObject go)
-            {
-                return Engine.Clone(go, null, false, Vector3.zero) as T;
-            }
-            if (original is Component c)
-            {
-                GameObject copy = Engine.Clone(c.gameObject, null, false, Vector3.zero);
-                return copy.components[c.gameObject.components.IndexOf(c)] as T;
-            }
-            throw new ArgumentException("Instantiate: only GameObjects and components are copied");
+            return Engine.Clone(original as GameObject, null, false, Vector3.zero) as T;
         }
 
         public static GameObject Instantiate(GameObject original, Transform parent)
