@@ -10,7 +10,7 @@ public class Ball : Enemy
     private float life;                     //剩余生命
     private TextMeshPro lifeText;
     private const float sizeScale = 0.7f;   //每级大小的缩放
-    private const float moveSpeed = 2f;     //落下后的横向速度
+    private const float moveSpeed = 1f;     //落下后的横向速度
 
     /// <summary>
     /// 初始化小球
