@@ -366,23 +366,23 @@ namespace DG.Tweening
 
         public static Tweener DOMoveX(this Transform target, float endValue, float duration)
         {
-            return Move(target, () => target.position, v => target.position = v, endValue, duration, 0);
+            return MoveAxis(target, endValue, duration, 0);
         }
 
         public static Tweener DOMoveY(this Transform target, float endValue, float duration)
         {
-            return Move(target, () => target.position, v => target.position = v, endValue, duration, 1);
+            return MoveAxis(target, endValue, duration, 1);
         }
 
-        // One axis of the position; the other axes keep following the transform.
-        private static Tweener Move(Transform target, Func<Vector3> get, Action<Vector3> set, float end, float duration, int axis)
+        // One axis (0: x, 1: y) of the position; the other axes keep following the transform.
+        private static Tweener MoveAxis(Transform target, float end, float duration, int axis)
         {
             float start = 0;
-            return DOTween.Add(new Tweener(target, () => start = axis == 0 ? get().x : get().y, e =>
+            return DOTween.Add(new Tweener(target, () => start = axis == 0 ? target.position.x : target.position.y, e =>
             {
-                Vector3 p = get();
+                Vector3 p = target.position;
                 float v = start + (end - start) * e;
-                set(axis == 0 ? new Vector3(v, p.y, p.z) : new Vector3(p.x, v, p.z));
+                target.position = axis == 0 ? new Vector3(v, p.y, p.z) : new Vector3(p.x, v, p.z);
             }, duration));
         }
 
