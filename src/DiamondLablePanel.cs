@@ -314,6 +314,15 @@ public class DiamondLablePanel : MonoBehaviour
         countNum = 0;
     }
 
+    private void OnDestroy()
+    {
+        // 场景卸载时存档可能先被销毁
+        if (GameArchives.Instance != null)
+        {
+            GameArchives.Instance.cornNumChange -= SetDiamondText;
+        }
+    }
+
     // Update is called once per frame
     void Update()
     {

@@ -261,7 +261,9 @@ public class EffectWidget : MonoBehaviour {
         // Keeps y and moves one canvas width to the right. The panel is not destroyed and stays
         // registered, and its taps remain off until a later move-in turns them back on.
         gameObject.transform.DOLocalMove( new Vector2( mCanvasScaler.sizeDelta.x , gameObject.transform.localPosition.y ) , duration )// 向右移动
-            .SetEase( ease ); // 类型
+            .SetEase( ease ) // 类型
+            .SetId( mCanvasGroup )
+            .SetDelay( delay );
     }
 
     /// <summary>
@@ -272,9 +274,15 @@ public class EffectWidget : MonoBehaviour {
     /// <param name="callback"></param>
     public void MoveOutToDown(ED_Void callback = null , float duration = 0.3f , Ease ease = Ease.InOutSine , float delay = 0f) {
         //动画
+        mCanvasGroup.DOKill( false );// 清空动画
         gameObject.transform.DOLocalMove( new Vector2( 0 , -mCanvasScaler.sizeDelta.y ) , duration )// 向下移动
             .SetEase( ease ) // 类型
             .SetId( mCanvasGroup )
+            .OnComplete( () => { //动画结束后
+                if (null != callback) {
+                    callback( );
+                }
+            } )
             .SetDelay( delay );
     }
 

@@ -475,11 +475,15 @@ public class GameArchives : MonoBehaviour
     }
     #endregion
     /// <summary>
-    /// Clears the static so a destroyed archive is not reused; the next Awake registers a new one.
+    /// Clears the static when the registered archive is destroyed, so it is not reused; the next
+    /// Awake registers a new one. A later copy going away leaves the first registered.
     /// </summary>
     private void OnDestroy()
     {
-        Instance = null;
+        if (Instance == this)
+        {
+            Instance = null;
+        }
     }
 
     #region Instance

@@ -416,9 +416,8 @@ public class GameController : MonoBehaviour
             {
                 return;
             }
-            // Uses touch 0 rather than the mouse position, so this requires an active touch; in
-            // the editor with a mouse there is none.
-            if (ClickIsOverUI.Instance.IsPointerOverUIObject(Input.GetTouch(0).position))
+            // The mouse position also follows touch 0 on a phone, so clicks work without a touch.
+            if (ClickIsOverUI.Instance.IsPointerOverUIObject(Input.mousePosition))
             {
                 return;
             }

@@ -103,6 +103,12 @@ public class JobTests : GameTest
         Assert.Equal(920, GameObject.Find("Back").transform.position.x);
         Wait(1);
         Assert.Equal(1320, GameObject.Find("Back").transform.position.x);
+
+        // A counter that is gone no longer hears the count.
+        Object.Destroy(GameObject.Find("DiamondLablePanel"));
+        Engine.Step(Program.Frame);
+        Archive.CornNum += 1;
+        Assert.Equal(3, PlayerPrefs.GetInt("cornNum"));
     }
 
     [Fact]
@@ -268,6 +274,14 @@ public class JobTests : GameTest
         Assert.Equal(1000, Archive.fireTemplate.Fire);
         Assert.Equal(110, Archive.coinTemplate.GetCoins);
         Assert.Equal(500, Archive.offlineIncomeTemplate.OfflineCoins);
+
+        // A second archive that goes away leaves the first one registered.
+        GameArchives first = Archive;
+        GameObject copy = new GameObject("GameArchives");
+        copy.AddComponent<GameArchives>();
+        Object.Destroy(copy);
+        Engine.Step(Program.Frame);
+        Assert.Same(first, Archive);
     }
 
     [Fact]
@@ -280,6 +294,12 @@ public class JobTests : GameTest
         Assert.Equal(-1920, pause.transform.localPosition.y);
         Wait(0.5f);
         Assert.Equal(Vector3.zero, pause.transform.localPosition);
+        bool down = false;
+        pause.MoveInForDown<PausePanel>(1f);
+        pause.MoveOutToDown(() => down = true);
+        Wait(0.5f);
+        Assert.True(down);
+        Assert.Equal(-1920, pause.transform.localPosition.y);
 
         pause.FadeOutAndDestroy();
         Assert.Null(PanelManager.FindPanel("PausePanel"));

@@ -1,16 +1,10 @@
-// Stand-in for the Unity engine's Input and Camera: a single pointer that is both mouse button 0
-// and touch 0, keys the host types, and an orthographic camera's screen and viewport maths.
-using System;
+// Stand-in for the Unity engine's Input and Camera: a single pointer as mouse button 0, keys the
+// host types, and an orthographic camera's screen and viewport maths.
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-    public struct Touch
-    {
-        public Vector2 position { get; set; }
-    }
-
     public static class Input
     {
         private static bool held, down, up;
@@ -37,21 +31,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button)
         {
             return button == 0 && held;
-        }
-
-        // As on a phone, a touch exists while the pointer is down and in its release frame.
-        public static int touchCount
-        {
-            get { return held || up ? 1 : 0; }
-        }
-
-        public static Touch GetTouch(int index)
-        {
-            if (index < 0 || index >= touchCount)
-            {
-                throw new ArgumentException("Index out of bounds.");
-            }
-            return new Touch { position = pointer };
         }
 
         public static bool GetKeyUp(KeyCode key)
