@@ -18,10 +18,10 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class EffectWidget : MonoBehaviour {
     /// <summary>
-    /// Despite its name, this holds the canvas RectTransform. Its sizeDelta is the screen size used
-    /// as the distance for every off-screen start or end point.
+    /// The canvas RectTransform. Its sizeDelta is the screen size used as the distance for every
+    /// off-screen start or end point.
     /// </summary>
-    protected RectTransform mCanvasScaler;
+    protected RectTransform mCanvasRectTransform;
     protected CanvasGroup mCanvasGroup;
 
     void Awake() {
@@ -40,9 +40,9 @@ public class EffectWidget : MonoBehaviour {
     protected virtual void SuperOnAwake() {
         // Requires an active object named "Canvas". If there is none, Find returns null and
         // GetComponent fails here.
-        mCanvasScaler = GameObject.Find( "Canvas" ).GetComponent<RectTransform>( );
+        mCanvasRectTransform = GameObject.Find( "Canvas" ).GetComponent<RectTransform>( );
         mCanvasGroup = gameObject.GetComponent<CanvasGroup>( );
-        mCutScreen = WJUtils.FindComponent<CanvasGroup>( mCanvasScaler.gameObject , "CutScreen" );
+        mCutScreen = WJUtils.FindComponent<CanvasGroup>( mCanvasRectTransform.gameObject , "CutScreen" );
         // 为容器对象增加CanvasGroup 组件
         if (mCanvasGroup == null) {
             // All fades and raycast switches go through this group, so a template without one gets
@@ -68,7 +68,7 @@ public class EffectWidget : MonoBehaviour {
         // Moves the panel by whole canvas heights. On a 1920-high canvas, 1 gives y=1920, just
         // above the view; -1 gives y=-1920, just below it; 0 centres the panel. x is always reset
         // to 0.
-        gameObject.transform.localPosition = new Vector2( 0 , StartPos * mCanvasScaler.sizeDelta.y );
+        gameObject.transform.localPosition = new Vector2( 0 , StartPos * mCanvasRectTransform.sizeDelta.y );
     }
 
     /// <summary>
@@ -149,7 +149,7 @@ public class EffectWidget : MonoBehaviour {
     /// <param name="ease"></param>
     public void MoveInForLeft<T> (float duration = 0.3f , Ease ease = Ease.InOutSine , ED_1Param<T> callback = null , float delay = 0f) where T : EffectWidget {
         //放置弹出页面到最左侧
-        gameObject.transform.localPosition = new Vector2( -mCanvasScaler.sizeDelta.x , 0 );
+        gameObject.transform.localPosition = new Vector2( -mCanvasRectTransform.sizeDelta.x , 0 );
 
         //禁用按钮
         SetBlocksRaycasts( false );
@@ -177,7 +177,7 @@ public class EffectWidget : MonoBehaviour {
     /// <param name="ease"></param>
     public void MoveInForRight<T> (float duration = 0.3f , Ease ease = Ease.InOutSine , float delay = 0f) where T : EffectWidget {
         //放置弹出页面到最右侧
-        gameObject.transform.localPosition = new Vector2( mCanvasScaler.sizeDelta.x , 0 );
+        gameObject.transform.localPosition = new Vector2( mCanvasRectTransform.sizeDelta.x , 0 );
 
         //禁用按钮
         SetBlocksRaycasts( false );
@@ -210,7 +210,7 @@ public class EffectWidget : MonoBehaviour {
         // Only y changes, so the panel leaves upward from whatever x it is at. The callback runs
         // before Destroy, while the panel still exists; if a later DOKill stops this tween,
         // neither runs.
-        gameObject.transform.DOLocalMove( new Vector2( gameObject.transform.localPosition.x , mCanvasScaler.sizeDelta.y ) , duration )// 向上移动
+        gameObject.transform.DOLocalMove( new Vector2( gameObject.transform.localPosition.x , mCanvasRectTransform.sizeDelta.y ) , duration )// 向上移动
             .SetEase( ease ) // 类型
             .SetId( mCanvasGroup )
             .OnComplete( () => { //动画结束后
@@ -238,7 +238,7 @@ public class EffectWidget : MonoBehaviour {
         mCanvasGroup.DOKill( false );// 清空动画
         // Mirror of MoveOutToUpAndDestroy. The target is one canvas height below the centre, with
         // x kept.
-        gameObject.transform.DOLocalMove( new Vector2( gameObject.transform.localPosition.x , -mCanvasScaler.sizeDelta.y ) , duration )// 向下移动
+        gameObject.transform.DOLocalMove( new Vector2( gameObject.transform.localPosition.x , -mCanvasRectTransform.sizeDelta.y ) , duration )// 向下移动
             .SetEase( ease ) // 类型
             .SetId( mCanvasGroup )
             .OnComplete( () => { //动画结束后
@@ -260,7 +260,7 @@ public class EffectWidget : MonoBehaviour {
         mCanvasGroup.DOKill( false );// 清空动画
         // Keeps y and moves one canvas width to the right. The panel is not destroyed and stays
         // registered, and its taps remain off until a later move-in turns them back on.
-        gameObject.transform.DOLocalMove( new Vector2( mCanvasScaler.sizeDelta.x , gameObject.transform.localPosition.y ) , duration )// 向右移动
+        gameObject.transform.DOLocalMove( new Vector2( mCanvasRectTransform.sizeDelta.x , gameObject.transform.localPosition.y ) , duration )// 向右移动
             .SetEase( ease ) // 类型
             .SetId( mCanvasGroup )
             .SetDelay( delay );
@@ -275,7 +275,7 @@ public class EffectWidget : MonoBehaviour {
     public void MoveOutToDown(ED_Void callback = null , float duration = 0.3f , Ease ease = Ease.InOutSine , float delay = 0f) {
         //动画
         mCanvasGroup.DOKill( false );// 清空动画
-        gameObject.transform.DOLocalMove( new Vector2( 0 , -mCanvasScaler.sizeDelta.y ) , duration )// 向下移动
+        gameObject.transform.DOLocalMove( new Vector2( 0 , -mCanvasRectTransform.sizeDelta.y ) , duration )// 向下移动
             .SetEase( ease ) // 类型
             .SetId( mCanvasGroup )
             .OnComplete( () => { //动画结束后
