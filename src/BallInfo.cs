@@ -10,10 +10,10 @@ public class BallInfo
     public int ballSize;
     public int destroyRewardCoin;
     public int[] ballColor;
-    public BallInfo(int _ballLife, int _ballDelteLife, int _ballSize,int _destroyRewardCoin ,int[] _ballColor)
+    public BallInfo(int _ballLife, int _ballDeltLife, int _ballSize,int _destroyRewardCoin ,int[] _ballColor)
     {
         ballLife = _ballLife;
-        ballDeltLife = _ballDelteLife;
+        ballDeltLife = _ballDeltLife;
         ballSize = _ballSize;
         destroyRewardCoin = _destroyRewardCoin;
         // Stores the reference to the array, so sharing a ColorValue array means later edits show

@@ -308,7 +308,7 @@ public class DiamondLablePanel : MonoBehaviour
         MoveInFromRight();
         // Formatting is handed to GameController with a second argument of 2; the label shows
         // whatever string comes back.
-        ccDiamondNumText_Text.text = GameController.Instance.ChangeNumDisPlay(diamondNum, 2);
+        ccDiamondNumText_Text.text = GameController.Instance.ChangeNumDisplay(diamondNum, 2);
         // Setting the flag and clearing countNum makes each change start a full 3-second hold.
         startTime = true;
         countNum = 0;

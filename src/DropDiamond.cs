@@ -12,7 +12,7 @@ public class DropDiamond : MonoBehaviour
     [HideInInspector]
     public int values;
 
-    Rigidbody2D rigidody;//刚体
+    Rigidbody2D rigidbody;//刚体
     Color endColor = new Color(1, 1, 1, 1f);
     Color startColor = new Color(1, 1, 1, 0.2f);
     float counter;//计时器
@@ -27,8 +27,8 @@ public class DropDiamond : MonoBehaviour
     {
         renderer = GetComponent<SpriteRenderer>();//减少gc
 
-        rigidody = GetComponent<Rigidbody2D>();
-        rigidody.AddTorque(20f);
+        rigidbody = GetComponent<Rigidbody2D>();
+        rigidbody.AddTorque(20f);
 
     }
 
@@ -36,7 +36,7 @@ public class DropDiamond : MonoBehaviour
     /// Collection credits values to the saved total and to the level tally, then flies the gem to
     /// the counter while a "+N" label rises.
     /// </summary>
-    public void BeEated()
+    public void BeEaten()
     {
         Common.PlaySoundEffect("SFX:coins");
         GameArchives.Instance.CornNum += values;
@@ -94,7 +94,7 @@ public class DropDiamond : MonoBehaviour
 
     private void LateUpdate()
     {
-        // canChangeColor is set only in BeEated, after windWord exists, so windWord is not null
+        // canChangeColor is set only in BeEaten, after windWord exists, so windWord is not null
         // past this check.
         if (!canChangeColor) { return; }
 
@@ -116,7 +116,7 @@ public class DropDiamond : MonoBehaviour
         // border.
         if (collision.transform.tag == "downBorder")
         {
-            rigidody.Sleep();
+            rigidbody.Sleep();
         }
     }
 

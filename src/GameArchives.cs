@@ -147,9 +147,9 @@ public class GameArchives : MonoBehaviour
 
     const string localCurrentLevelName = "currentLevel";
     const string localCurrentSpeedName = "currentSpeed";
-    const string loalCurrentPowerName = "currentPower";
-    const string loalCurrentCornName = "currentCorn";
-    const string loalCurrentOfflineIncomeName = "currentIncome";
+    const string localCurrentPowerName = "currentPower";
+    const string localCurrentCornName = "currentCorn";
+    const string localCurrentOfflineIncomeName = "currentIncome";
     const string localBestScoreKey = "bestScore";
     const string skinNumKey = "skinNum";
 
@@ -174,7 +174,7 @@ public class GameArchives : MonoBehaviour
             // Only a real change resets the check timer; setting the same score again does not.
             if (currentScore != value)
             {
-                GameController.SetClearCheakTime();
+                GameController.SetClearCheckTime();
             }
             currentScore = value;
             if (currentScoreChange != null)
@@ -287,7 +287,7 @@ public class GameArchives : MonoBehaviour
     {
         get
         {
-            currentPowerID = PlayerPrefs.GetInt(loalCurrentPowerName, 1001);
+            currentPowerID = PlayerPrefs.GetInt(localCurrentPowerName, 1001);
             if (fireTemplate == null)
             {
                 fireTemplate = FireTemplate.Tem(currentPowerID);
@@ -299,7 +299,7 @@ public class GameArchives : MonoBehaviour
             currentPowerID = value;
             fireTemplate = null; //这是清空内存 并不删除
             fireTemplate = FireTemplate.Tem(currentPowerID);
-            PlayerPrefs.SetInt(loalCurrentPowerName, currentPowerID);
+            PlayerPrefs.SetInt(localCurrentPowerName, currentPowerID);
             PlayerPrefs.Save();
 
         }
@@ -310,7 +310,7 @@ public class GameArchives : MonoBehaviour
     {
         get
         {
-            currentCornID = PlayerPrefs.GetInt(loalCurrentCornName, 1001);
+            currentCornID = PlayerPrefs.GetInt(localCurrentCornName, 1001);
             if (coinTemplate == null)
             {
                 coinTemplate = CoinTemplate.Tem(currentCornID);
@@ -322,7 +322,7 @@ public class GameArchives : MonoBehaviour
             currentCornID = value;
             coinTemplate = null; //这是清空内存 并不删除
             coinTemplate = CoinTemplate.Tem(currentCornID);
-            PlayerPrefs.SetInt(loalCurrentCornName, currentCornID);
+            PlayerPrefs.SetInt(localCurrentCornName, currentCornID);
             PlayerPrefs.Save();
 
         }
@@ -333,7 +333,7 @@ public class GameArchives : MonoBehaviour
     {
         get
         {
-            currentOfflineIncomeID = PlayerPrefs.GetInt(loalCurrentOfflineIncomeName, 1001);
+            currentOfflineIncomeID = PlayerPrefs.GetInt(localCurrentOfflineIncomeName, 1001);
             if (offlineIncomeTemplate == null)
             {
                 offlineIncomeTemplate = OfflineTemplate.Tem(currentOfflineIncomeID);
@@ -345,7 +345,7 @@ public class GameArchives : MonoBehaviour
             currentOfflineIncomeID = value;
             offlineIncomeTemplate = null; //这是清空内存 并不删除
             offlineIncomeTemplate = OfflineTemplate.Tem(currentOfflineIncomeID);
-            PlayerPrefs.SetInt(loalCurrentOfflineIncomeName, currentOfflineIncomeID);
+            PlayerPrefs.SetInt(localCurrentOfflineIncomeName, currentOfflineIncomeID);
             PlayerPrefs.Save();
 
         }

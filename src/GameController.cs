@@ -14,7 +14,7 @@ using System;
 public class GameController : MonoBehaviour
 {
     /// <summary>
-    /// Set in Awake and cleared in OnDestroy, so callers such as SetClearCheakTime must tolerate
+    /// Set in Awake and cleared in OnDestroy, so callers such as SetClearCheckTime must tolerate
     /// null.
     /// </summary>
     public static GameController Instance = null;
@@ -31,7 +31,7 @@ public class GameController : MonoBehaviour
     public List<Ball> allBall = new List<Ball>();   //场上所有的球
     [HideInInspector]
     public Vector2 leftGenerateLocation, rightGenerateLocation; //固定生成的点
-    private float borderWigth;           //平台固定宽度
+    private float borderWidth;           //平台固定宽度
 
     private int currentProgress;        //当前进度
     [HideInInspector]
@@ -64,7 +64,7 @@ public class GameController : MonoBehaviour
     {
         Instance = this;//创建单例对象
         GetBallGeneratePosition();  //获取小球生成位置
-        borderWigth = Mathf.Abs(Camera.main.ViewportToWorldPoint(new Vector3(0, 1, 0)).x);  //平台固定宽度
+        borderWidth = Mathf.Abs(Camera.main.ViewportToWorldPoint(new Vector3(0, 1, 0)).x);  //平台固定宽度
         bulletTransformYvalue = Mathf.Abs(Camera.main.ViewportToWorldPoint(new Vector3(0, 1, 0)).y) - Mathf.Abs(markPosition.position.y);    //子弹高度Y轴
         ResetPlayerPosition();
 
@@ -123,10 +123,10 @@ public class GameController : MonoBehaviour
     /// Runs while gameState is 1. A ball is sent when the field is empty, when the six second
     /// stall flag from Update is set, or for each refresh point that progress reaches.
     /// </summary>
-    IEnumerator SendBalls(float collingTime)
+    IEnumerator SendBalls(float coolingTime)
     {
         int progressCount = 0;
-        yield return new WaitForSecondsRealtime(collingTime);
+        yield return new WaitForSecondsRealtime(coolingTime);
         while (this.gameState == 1)
         {
             // Each refresh point reached adds one ball to send, even with balls on the field.
@@ -134,7 +134,7 @@ public class GameController : MonoBehaviour
             if (ballInfoArray.Count <= 0)   //不刷新小球了
             {
                 // Stops a new enumerator rather than this one; the break is what ends the loop.
-                StopCoroutine(SendBalls(collingTime));
+                StopCoroutine(SendBalls(coolingTime));
                 break;
             }
             if (allBall.Count <= 0)
@@ -174,8 +174,8 @@ public class GameController : MonoBehaviour
     /// <param name="ballLife"></param>
     /// <param name="ballSize"></param>
     /// <param name="color"></param>
-    /// <param name="bitrh"></param>
-    private void SendOneBall(int ballLife, int ballSize, int destroyRewardCoin, int[] color, Vector2 bitrh)
+    /// <param name="birth"></param>
+    private void SendOneBall(int ballLife, int ballSize, int destroyRewardCoin, int[] color, Vector2 birth)
     {
         GameObject go = Pool.Instance.GetBall();
         Ball ball = go.AddComponent<Ball>();
@@ -184,7 +184,7 @@ public class GameController : MonoBehaviour
         ball.Init(ballLife, ballSize, destroyRewardCoin, color);
         // Spawns two units below the corner point and slides 2.5 units inward over 2 seconds. The
         // rigidbody sleeps and the collider is off until AddVelocity runs on completion.
-        ball.transform.position = new Vector3(bitrh.x, bitrh.y - 2, ball.transform.position.z);
+        ball.transform.position = new Vector3(birth.x, birth.y - 2, ball.transform.position.z);
         if (ball.transform.position.x > 0)
         {
             ball.transform.DOMoveX(ball.transform.position.x - 2.5f, 2).OnComplete(() => ball.AddVelocity());
@@ -380,7 +380,7 @@ public class GameController : MonoBehaviour
         bullet.power = GameArchives.Instance.fireTemplate.Fire / 100f;   //Fire为百分比
         bullet.Init(bulletSpeed, xOffset);
     }
-    public static void SetClearCheakTime()
+    public static void SetClearCheckTime()
     {
         if (Instance == null)
         {
@@ -412,7 +412,7 @@ public class GameController : MonoBehaviour
         {
             // The cast truncates toward zero, so a tap at x 2.9 tests as 2 against the screen half
             // width.
-            if (Mathf.Abs((int)Camera.main.ScreenToWorldPoint(Input.mousePosition).x) >= borderWigth)
+            if (Mathf.Abs((int)Camera.main.ScreenToWorldPoint(Input.mousePosition).x) >= borderWidth)
             {
                 return;
             }
@@ -704,7 +704,7 @@ public class GameController : MonoBehaviour
     /// <param name="Num"></param>
     /// <param name="dotNum"></param>
     /// <returns></returns>
-    public string ChangeNumDisPlay(int Num, int dotNum)
+    public string ChangeNumDisplay(int Num, int dotNum)
     {
         singleTemp = Num.ToString();
         if (singleTemp.Length <= 3)

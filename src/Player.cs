@@ -95,7 +95,7 @@ public class Player : MonoBehaviour
         if (collider.tag == "diamond")
         {
             Common.PlaySoundEffect("SFX:coins");
-            collider.GetComponent<DropDiamond>().BeEated();
+            collider.GetComponent<DropDiamond>().BeEaten();
         }
     }
 }

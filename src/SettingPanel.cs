@@ -20,7 +20,7 @@ public partial class SettingPanel
             // the first frame already shows the right state.
             InitSettingPanel();
         }
-        private void OnClickShoke()
+        private void OnClickShake()
         {
             // The setting is flipped first and the icon is then chosen from the new value. The
             // mapping here must match the one in InitSettingPanel, or the icon would change after
@@ -103,7 +103,7 @@ public partial class SettingPanel
             // each click would then toggle the setting more than once.
             ccMusicBtn_Button.onClick.AddListener(OnClickMusic);
             ccSoundBtn_Button.onClick.AddListener(OnClickSound);
-            ccShakeBtn_Button.onClick.AddListener(OnClickShoke);
+            ccShakeBtn_Button.onClick.AddListener(OnClickShake);
         }
         private Sprite FindSprite(string SpriteName)
         {

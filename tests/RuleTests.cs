@@ -78,11 +78,11 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void ChangeNumDisPlay_ShortensFromFourDigits()
+    public void ChangeNumDisplay_ShortensFromFourDigits()
     {
         Start();
-        Assert.Equal("999", Game.ChangeNumDisPlay(999, 2));
-        Assert.Equal("12.34k", Game.ChangeNumDisPlay(12345, 2));
+        Assert.Equal("999", Game.ChangeNumDisplay(999, 2));
+        Assert.Equal("12.34k", Game.ChangeNumDisplay(12345, 2));
     }
 
     [Fact]
