@@ -8,7 +8,7 @@ using DG.Tweening;
 public class Bullet : MonoBehaviour
 {
     private float speed;
-    private Vector3 endPosition = new Vector3();
+    private Vector3 moveStep = new Vector3();
     [HideInInspector]
     public float power;
 
@@ -26,14 +26,14 @@ public class Bullet : MonoBehaviour
     {
         this.speed = _speed;
         this.transform.DOMoveX(_xOffset, 0.1f);
-        endPosition = new Vector3(0, speed, 0);
+        moveStep = new Vector3(0, speed, 0);
     }
 
     // Update is called once per frame
     void Update()
     {
-        endPosition.y += speed;
-        this.transform.position += endPosition;
+        moveStep.y += speed;
+        this.transform.position += moveStep;
 
         // Removed once above the ball spawn height at the top of the screen.
         if (this.transform.position.y > GameController.Instance.leftGenerateLocation.y)

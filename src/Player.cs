@@ -16,14 +16,14 @@ public class Player : MonoBehaviour
 
     private float moveSpeed = 20f;
     private Vector3 endPosition;
-    private Vector3 pos;
+    private Vector3 wheelAngles;
     // Use this for initialization
     private void Awake()
     {
         collider2D = this.GetComponent<Collider2D>();
         endPosition = new Vector3();
 
-        this.pos = leftWheel.localEulerAngles;
+        this.wheelAngles = leftWheel.localEulerAngles;
     }
 
     // Update is called once per frame
@@ -51,9 +51,9 @@ public class Player : MonoBehaviour
 
             // Both wheels share one angle, turning 720 degrees per second toward the drag
             // direction.
-            pos.z += realrotateSpeed * Time.deltaTime;
-            rightWheel.localEulerAngles = pos;
-            leftWheel.localEulerAngles = pos;
+            wheelAngles.z += realrotateSpeed * Time.deltaTime;
+            rightWheel.localEulerAngles = wheelAngles;
+            leftWheel.localEulerAngles = wheelAngles;
         }
 
         if (Input.GetMouseButtonUp(0))
