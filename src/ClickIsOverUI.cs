@@ -18,7 +18,7 @@ public class ClickIsOverUI
     public bool IsPointerOverUIObject(Vector2 screenPosition)
     {
         PointerEventData eventDataCurrentPosition = new PointerEventData(EventSystem.current);
-        eventDataCurrentPosition.position = new Vector2(screenPosition.x, screenPosition.y);
+        eventDataCurrentPosition.position = screenPosition;
         List<RaycastResult> results = new List<RaycastResult>();
         EventSystem.current.RaycastAll(eventDataCurrentPosition, results);
         return results.Count > 0;

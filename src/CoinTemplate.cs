@@ -46,7 +46,7 @@ public class CoinTemplate
 			// Appending ":" to the stored key lets an exact single-part match succeed. Lis("1005")
 			// builds "1005:", and "1005:" starts with it. An unknown key gives an empty list,
 			// never null.
-			if((Convert.ToString(pair.Key) + ":").StartsWith(keyStr))
+			if((pair.Key + ":").StartsWith(keyStr))
 			{
 				lis.Add(pair.Value);
 			}

@@ -47,7 +47,7 @@ public class ColorTemplate
 
 		foreach(KeyValuePair<string, ColorTemplate> pair in msData)
 		{
-			if((Convert.ToString(pair.Key) + ":").StartsWith(keyStr))
+			if((pair.Key + ":").StartsWith(keyStr))
 			{
 				lis.Add(pair.Value);
 			}

@@ -79,7 +79,7 @@ public class DropDiamond : MonoBehaviour
         // remainder 0.2, so shown.
         if (counter >= 7f)
         {
-            remainder = (float)(counter % 0.3f);
+            remainder = counter % 0.3f;
             renderer.enabled = (remainder > 0.15f);
         }
 

@@ -18,7 +18,7 @@ public class FireTemplate
 		List<FireTemplate> temArr = new List<FireTemplate>();
 		foreach (KeyValuePair<string, FireTemplate> temp in msData)
 		{
-			if ((temp.Key.ToString() + ":").StartsWith(sm_key)) { temArr.Add(temp.Value); }
+			if ((temp.Key + ":").StartsWith(sm_key)) { temArr.Add(temp.Value); }
 		}
 
 		return temArr;

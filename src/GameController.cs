@@ -130,7 +130,7 @@ public class GameController : MonoBehaviour
         while (this.gameState == 1)
         {
             // Each refresh point reached adds one ball to send, even with balls on the field.
-            progressCount += JudgeCanRefreshBall((float)CurrentProgress / (float)currentLevelAllProgress);
+            progressCount += JudgeCanRefreshBall((float)CurrentProgress / currentLevelAllProgress);
             if (ballInfoArray.Count <= 0)   //不刷新小球了
             {
                 // Stops a new enumerator rather than this one; the break is what ends the loop.
@@ -200,22 +200,18 @@ public class GameController : MonoBehaviour
     private int JudgeCanRefreshBall(float currentProgress)
     {
         int count = 0;
-        string removeString = null;
         foreach (string item in refreshBallInfo)
         {
             // Refresh points are whole percentages; progress 0.456 compares as 45.
             if ((int)(currentProgress * 100) >= int.Parse(item))
             {
                 count++;
-                removeString = item;
             }
         }
         // Every passed point is removed, so each is counted once.
-        if (removeString != null)
+        if (count > 0)
         {
             refreshBallInfo.RemoveAll(item => (int)(currentProgress * 100) >= int.Parse(item));
-            removeString = null;
-
         }
         return count;
     }

@@ -26,12 +26,12 @@ public class GameScene : PBase
         {
             if (ApplicationScene.timeSpan.TotalMinutes >= 180)
             {
-                logInAward = (int)Mathf.Round(awardPerMinute * 180 * (float)GameArchives.Instance.offlineIncomeTemplate.OfflineCoins / 100f);
+                logInAward = (int)Mathf.Round(awardPerMinute * 180 * GameArchives.Instance.offlineIncomeTemplate.OfflineCoins / 100f);
             }
             else
             {
                 Debug.Log(awardPerMinute * (float)ApplicationScene.timeSpan.TotalMinutes);
-                logInAward = Mathf.RoundToInt(awardPerMinute * (float)ApplicationScene.timeSpan.TotalMinutes * (float)GameArchives.Instance.offlineIncomeTemplate.OfflineCoins / 100f);
+                logInAward = Mathf.RoundToInt(awardPerMinute * (float)ApplicationScene.timeSpan.TotalMinutes * GameArchives.Instance.offlineIncomeTemplate.OfflineCoins / 100f);
             }
             LogInAwardPanel logInAwardPanel = PanelManager.Create<LogInAwardPanel>("UI/Prefab/LogInAwardPanel", GameObject.Find("Canvas"));
             logInAwardPanel.LogInAward = logInAward;

@@ -34,7 +34,7 @@ public class OfflineTemplate
 		{
 			// The ":" added here is what lets a full key match itself. Without it, "1001" would
 			// never start with the prefix "1001:".
-			if ((item.Key.ToString() + ":").StartsWith(key))
+			if ((item.Key + ":").StartsWith(key))
 			{
 				result.Add(item.Value);
 			}

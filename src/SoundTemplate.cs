@@ -30,7 +30,7 @@ public class SoundTemplate
 		List<SoundTemplate> result = new List<SoundTemplate>();
 		foreach (var item in msData)
 		{
-			if ((item.Key.ToString() + ":").StartsWith(key))
+			if ((item.Key + ":").StartsWith(key))
 			{
 				result.Add(item.Value);
 			}

@@ -52,7 +52,7 @@ using UnityEngine;
                 // The stored key also gets a ':' on the end, so an exact single-part key such as
                 // "1001:" matches the prefix "1001:". StartsWith(string) uses the current culture
                 // for this comparison.
-                if((kV.Key.ToString() + ":").StartsWith(tKey))
+                if((kV.Key + ":").StartsWith(tKey))
                 {
                     tResult.Add(kV.Value);
                 }

@@ -36,7 +36,7 @@ using UnityEngine;
             {
                 // Keys here have no ':', so a single part matches only the key that is exactly
                 // equal to it.
-                if((kV.Key.ToString() + ":").StartsWith(tKey))
+                if((kV.Key + ":").StartsWith(tKey))
                 {
                     tResult.Add(kV.Value);
                 }
