@@ -631,32 +631,32 @@ public class GameController : MonoBehaviour
         {
             for (int i = 0; i < tenStyle; i++)
             {
-                var exchange = Instantiate(GameArchives.Instance.DiamondStyle_10, position, Quaternion.identity).AddComponent<DropDiamond>();
-                exchange.values = 10;
+                var diamond = Instantiate(GameArchives.Instance.DiamondStyle_10, position, Quaternion.identity).AddComponent<DropDiamond>();
+                diamond.values = 10;
             }
         }
         if (fiveStyle > 0)
         {
             for (int i = 0; i < fiveStyle; i++)
             {
-                var exchange = Instantiate(GameArchives.Instance.DiamondStyle_5, position, Quaternion.identity).AddComponent<DropDiamond>();
-                exchange.values = 5;
+                var diamond = Instantiate(GameArchives.Instance.DiamondStyle_5, position, Quaternion.identity).AddComponent<DropDiamond>();
+                diamond.values = 5;
             }
         }
         if (twoStyle > 0)
         {
             for (int i = 0; i < twoStyle; i++)
             {
-                var exchange = Instantiate(GameArchives.Instance.DiamondStyle_2, position, Quaternion.identity).AddComponent<DropDiamond>();
-                exchange.values = 2;
+                var diamond = Instantiate(GameArchives.Instance.DiamondStyle_2, position, Quaternion.identity).AddComponent<DropDiamond>();
+                diamond.values = 2;
             }
         }
         if (oneStyle > 0)
         {
             for (int i = 0; i < oneStyle; i++)
             {
-                var exchange = Instantiate(GameArchives.Instance.DiamondStyle_1, position, Quaternion.identity).AddComponent<DropDiamond>();
-                exchange.values = 1;
+                var diamond = Instantiate(GameArchives.Instance.DiamondStyle_1, position, Quaternion.identity).AddComponent<DropDiamond>();
+                diamond.values = 1;
             }
         }
     }
